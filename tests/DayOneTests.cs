@@ -26,10 +26,7 @@ public class DayOneTests : SceneTest
         Assert.True(intro.amb.isPlaying);
         RunTo(20.05);
         Assert.False(intro.amb.isPlaying);
-        RunTo(22.95);
-        Assert.Equal("test", Scene);
-        RunTo(23.05);
-        Assert.Equal("01", Scene);
+        LoadsAt(23, "01");
     }
 
     [Fact]
@@ -192,9 +189,6 @@ public class DayOneTests : SceneTest
         Press(KeyCode.E);
         Assert.True(PlayerMovement.pauseMovement && bed.blackscreenFadeIn.active && bed.pauseBlocker.active);
         Assert.False(bed.crosshair.active);
-        RunTo(1.95);
-        Assert.Equal("test", Scene);
-        RunTo(2.05);
-        Assert.Equal("02", Scene);
+        LoadsAt(2, "02");
     }
 }

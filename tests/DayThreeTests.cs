@@ -36,10 +36,7 @@ public class DayThreeTests : SceneTest
         MoveTo(camera, look);
         Assert.Equal("Look in the mirror", look.itemText.text);
         Press(KeyCode.E);
-        RunTo(0.95);
-        Assert.Equal("test", Scene);
-        RunTo(1.05);
-        Assert.Equal("06", Scene);
+        LoadsAt(1, "06");
     }
 
     [Fact]
@@ -84,10 +81,7 @@ public class DayThreeTests : SceneTest
         Assert.False(exit.door.isPlaying);
         RunTo(2.05);
         Assert.True(exit.door.isPlaying);
-        RunTo(3.95);
-        Assert.Equal("test", Scene);
-        RunTo(4.05);
-        Assert.Equal("07", Scene);
+        LoadsAt(4, "07");
     }
 
     [Fact]
@@ -120,10 +114,7 @@ public class DayThreeTests : SceneTest
         MoveTo(camera, bed);
         Assert.Equal("Sleep", bed.itemText.text);
         Press(KeyCode.E);
-        RunTo(1.95);
-        Assert.Equal("test", Scene);
-        RunTo(2.05);
-        Assert.Equal("08", Scene);
+        LoadsAt(2, "08");
     }
 
     [Fact]
@@ -170,9 +161,6 @@ public class DayThreeTests : SceneTest
         Assert.False(flash.blackscreen.active);
         RunTo(8.35);
         Assert.True(flash.blackscreen.active);
-        RunTo(14.25);
-        Assert.Equal("test", Scene);
-        RunTo(14.35);
-        Assert.Equal("09", Scene);
+        LoadsAt(14.3, "09");
     }
 }

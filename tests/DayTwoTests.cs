@@ -23,10 +23,7 @@ public class DayTwoTests : SceneTest
         Assert.True(night.ej.active && !night.blackscreen.active && !PlayerMovement.pauseMovement);
         RunTo(17.05);
         Assert.True(night.blackscreen.active && !night.amb.isPlaying);
-        RunTo(18.95);
-        Assert.Equal("test", Scene);
-        RunTo(19.05);
-        Assert.Equal("03", Scene);
+        LoadsAt(19, "03");
     }
 
     [Fact]
@@ -130,10 +127,7 @@ public class DayTwoTests : SceneTest
         Assert.Equal("Eat breakfast", food.itemText.text);
         Press(KeyCode.E);
         Assert.True(PlayerMovement.pauseMovement && food.blackscreenFadeIn.active && food.pauseBlocker.active);
-        RunTo(1.95);
-        Assert.Equal("test", Scene);
-        RunTo(2.05);
-        Assert.Equal("04", Scene);
+        LoadsAt(2, "04");
     }
 
     [Fact]
@@ -173,9 +167,6 @@ public class DayTwoTests : SceneTest
         MoveTo(camera, bed);
         Assert.Equal("Sleep", bed.itemText.text);
         Press(KeyCode.E);
-        RunTo(1.95);
-        Assert.Equal("test", Scene);
-        RunTo(2.05);
-        Assert.Equal("05", Scene);
+        LoadsAt(2, "05");
     }
 }

@@ -33,10 +33,7 @@ public class EndingTests : SceneTest
         Assert.False(scare.blackscreen.active);
         RunTo(3.05);
         Assert.True(scare.blackscreen.active && !scare.jumpscareTrig.active);
-        RunTo(6.95);
-        Assert.Equal("test", Scene);
-        RunTo(7.05);
-        Assert.Equal("10", Scene);
+        LoadsAt(7, "10");
     }
 
     [Fact]
@@ -55,10 +52,7 @@ public class EndingTests : SceneTest
         Assert.Equal("Doctor: I'm terribly sorry for your loss.", hospital.dialogue.text);
         RunTo(27.75);
         Assert.True(hospital.blackscreenFadeIn.active);
-        RunTo(29.65);
-        Assert.Equal("test", Scene);
-        RunTo(29.75);
-        Assert.Equal("11", Scene);
+        LoadsAt(29.7, "11");
     }
 
     [Fact]
@@ -140,9 +134,7 @@ public class EndingTests : SceneTest
         Assert.Equal(0.5f, car.music.volume);
         RunTo(57.5);
         Assert.InRange(car.music.volume, 0, 0.02f);
-        Assert.Equal("test", Scene);
-        RunTo(59.55);
-        Assert.Equal("menu", Scene);
+        LoadsAt(59.5, "menu");
     }
 
     [Fact]
@@ -154,9 +146,6 @@ public class EndingTests : SceneTest
         Assert.False(end.blackscreenFadeIn.active);
         RunTo(3.05);
         Assert.True(end.blackscreenFadeIn.active);
-        RunTo(3.95);
-        Assert.Equal("test", Scene);
-        RunTo(4.05);
-        Assert.Equal("menu", Scene);
+        LoadsAt(4, "menu");
     }
 }

@@ -43,11 +43,9 @@ public class MenuTests : SceneTest
         Assert.InRange(menu.music.volume, 0.45f, 0.55f);
         Assert.True(Cursor.visible);
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
-        RunTo(3.95);
+        RunTo(3.9);
         Assert.Equal(0, menu.music.volume);
-        Assert.Equal("test", Scene);
-        RunTo(4.05);
-        Assert.Equal("intro", Scene);
+        LoadsAt(4, "intro");
     }
 
     [Fact]

@@ -54,6 +54,15 @@ public abstract class SceneTest
         }
     }
 
+    /// <summary>The scene loads at the given time from the mark, and not before.</summary>
+    protected void LoadsAt(double seconds, string scene)
+    {
+        RunTo(seconds - 0.05);
+        Assert.Equal("test", Scene);
+        RunTo(seconds + 0.05);
+        Assert.Equal(scene, Scene);
+    }
+
     protected void Press(KeyCode key)
     {
         Input.SetKey(key, true);
