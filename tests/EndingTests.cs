@@ -21,6 +21,9 @@ public class EndingTests : SceneTest
 
         Leave(player);
         Assert.True(bounds.EJ.active);
+        Hide(bounds.EJ);
+        Step();
+        Assert.False(bounds.EJ.active);
         Assert.Equal(100, bounds.ai.destination.x);
         player.transform.position = new Vector3(50, 0, 50);
         Step();
