@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, A, D, E, S, W, Space, Escape
+        A, D, E, S, W, Space, Escape
     }
 
     public static class Input
