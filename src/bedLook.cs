@@ -62,9 +62,10 @@ public class bedLook : MonoBehaviour
 
             xRotation -= mouseY;
             // Pitch is held between -40 and 20 degrees and yaw between -30 and 70, keeping the
-            // view within a fixed arc.
+            // view within a fixed arc; the body only turns by the yaw that the arc lets through.
             xRotation = Mathf.Clamp(xRotation, -40, 20);
 
+            mouseX = Mathf.Clamp(mouseX, -30 - yRotation, 70 - yRotation);
             yRotation += mouseX;
             yRotation = Mathf.Clamp(yRotation, -30, 70);   
 

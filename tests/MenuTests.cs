@@ -170,10 +170,12 @@ public class MenuTests : SceneTest
         RunTo(1);
         Assert.Equal(20, look.transform.eulerAngles.x, 1);
         Assert.Equal(70, look.transform.eulerAngles.y, 1);
+        Assert.Equal(70, look.playerBody.eulerAngles.y, 1);
         Input.SetAxis("Mouse Y", 10);
         Input.SetAxis("Mouse X", -10);
         RunTo(2);
         Assert.Equal(320, look.transform.eulerAngles.x, 1);
         Assert.Equal(330, look.transform.eulerAngles.y, 1);
+        Assert.Equal(330, look.playerBody.eulerAngles.y, 1);
     }
 }
