@@ -9,6 +9,7 @@ using TMPro;
 public class kidneyBarrier : MonoBehaviour
 {
     public TMP_Text dialogue;
+    private IEnumerator timer;
 
     void Start()
     {
@@ -25,8 +26,10 @@ public class kidneyBarrier : MonoBehaviour
         if (other.CompareTag("Player"))
         {
             // The coroutine clears the text after 2.5 seconds. Entering again restarts the text
-            // and starts another timer.
-            StartCoroutine(dialog());
+            // and replaces the earlier timer with another.
+            if (timer != null) StopCoroutine(timer);
+            timer = dialog();
+            StartCoroutine(timer);
             dialogue.text = "<i>What's that thing on the floor..?</i>";
         }
     }
