@@ -10,6 +10,7 @@ public class rakedCounter : MonoBehaviour
     /// </summary>
     public static int rakedCount;
     public GameObject edwinCooking, edwinCoffee, putRakeBackTrigger, breakfast, edwinSitting;
+    private bool choreDone;
     
     // Start is called before the first frame update
     void Start()
@@ -27,8 +28,9 @@ public class rakedCounter : MonoBehaviour
         }
 
         // 27 is the total that ends the chore; if the number of leaf piles changes, this must
-        // change with it.
-        if (rakedCount == 27){
+        // change with it. Done once, so the put-back trigger stays off after it disables itself.
+        if (rakedCount == 27 && !choreDone){
+            choreDone = true;
             edwinCooking.SetActive(false);
             putRakeBackTrigger.SetActive(true);
             breakfast.SetActive(true);
