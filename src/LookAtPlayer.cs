@@ -18,10 +18,10 @@ public class LookAtPlayer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        var temp = target.position;
+        var targetPosition = target.position;
         // Using the enemy's own height keeps it upright instead of tilting up or down at the
         // target.
-        temp.y = enemylocation.position.y;
-        enemylocation.LookAt(temp);
+        targetPosition.y = enemylocation.position.y;
+        enemylocation.LookAt(targetPosition);
     }
 }

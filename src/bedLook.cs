@@ -22,7 +22,7 @@ public class bedLook : MonoBehaviour
     {
         if(PlayerPrefs.HasKey("SensValue"))
         {
-            float loadValue = PlayerPrefs.GetFloat("SensValue");       
+            PlayerPrefs.GetFloat("SensValue");       
         } else 
         {
             // The first run stores a default of 1.5, so LoadSens always finds the key.
