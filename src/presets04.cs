@@ -52,7 +52,7 @@ public class presets04 : MonoBehaviour
         crosshair.SetActive(true);
         pauseBlocker.SetActive(false);
         PlayerMovement.pauseMovement = false;
-        // Control, pause and the view return together, 7 seconds after the scene loads.
+        // Control, pause and the view return together, 8 seconds after the scene loads.
         blackscreen.SetActive(false);
         blackscreenFadeOut.SetActive(true);
     }

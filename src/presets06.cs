@@ -105,7 +105,7 @@ public class presets06 : MonoBehaviour
         dialogue.text = "Doctor: Unfortunately, we don't know how that happened. I'm sorry, Mitch.";
         yield return new WaitForSeconds(7);
         dialogue.text = "";
-        // Control comes back about 55 seconds after load. blackbars, movement, crosshair and pause
+        // Control comes back 46.5 seconds after load. blackbars, movement, crosshair and pause
         // are all restored in the same frame.
         blackbars.SetActive(false);
         PlayerMovement.pauseMovement = false;

@@ -68,7 +68,7 @@ public class presetsIntro : MonoBehaviour
         sound.Play();
         yield return new WaitForSeconds(3);
         // Ambience stops 3 seconds after the sound plays, and the scene loads 3 seconds later,
-        // 19.5 seconds from the start in total.
+        // 23 seconds from the start in total.
         amb.Stop();
         yield return new WaitForSeconds(3);
 
