@@ -15,7 +15,7 @@ public abstract class SceneTest
 {
     const float Frame = 1f / 60;
     static readonly Vector3 Away = new Vector3(100, 0, 0);
-    int frames, zero = 1;
+    int frames, mark = 1;
 
     protected SceneTest()
     {
@@ -48,7 +48,7 @@ public abstract class SceneTest
     /// <summary>Plays frames until the given time from the mark.</summary>
     protected void RunTo(double seconds)
     {
-        while (frames - zero < Math.Round(seconds * 60))
+        while (frames - mark < Math.Round(seconds * 60))
         {
             Step();
         }
@@ -67,7 +67,7 @@ public abstract class SceneTest
     {
         Input.SetKey(key, true);
         Step();
-        zero = frames;
+        mark = frames;
         Input.SetKey(key, false);
         Step();
     }
@@ -78,7 +78,7 @@ public abstract class SceneTest
         body.transform.position = place.transform.position;
         Step();
         Step();
-        zero = frames;
+        mark = frames;
     }
 
     protected void Leave(GameObject body)
